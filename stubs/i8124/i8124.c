@@ -49,8 +49,9 @@ struct dev { uint8_t mac; uint16_t epr; int started, nconn; struct conn conn[MAX
 
 struct card {
     uint8_t slot, mac, baud;
-    int active, ndev;
+    int active, ndev, searched, nfound;
     struct dev dev[MAX_MAC + 1];  /* the scan list, in the order added */
+    struct node found[MAX_MAC + 1];  /* the last search's result */
 };
 
 static struct node nodes[MAX_MAC + 1];
@@ -192,4 +193,367 @@ uint32_t I8124_GetMasterStatus(uint8_t cSlot)
     for (int i = 0; i < c->ndev; i++)
         started |= c->dev[i].started;
     return started ? status : status | 0x10;
+}
+
+/* ---- search ---- */
+
+static uint32_t search(struct card *c, int all, uint16_t count, const uint8_t *macs)
+{
+    c->searched = 1;
+    c->nfound = 0;
+    for (int i = 0; i < nnodes; i++) {
+        int wanted = all;
+        for (int k = 0; k < count && !wanted; k++)
+            wanted = macs[k] == nodes[i].mac;
+        if (wanted)
+            c->found[c->nfound++] = nodes[i];
+    }
+    return E_OK;
+}
+
+uint32_t I8124_SearchAllDevices(uint8_t cSlot)
+{
+    CARD(cSlot);
+    return search(c, 1, 0, NULL);
+}
+
+uint32_t I8124_SearchSpecificDevice(uint8_t cSlot, uint16_t ListCount, uint8_t *DesMACIDList)
+{
+    CARD(cSlot);
+    if (ListCount && !DesMACIDList)
+        return E_BAD_ARG;
+    return search(c, 0, ListCount, DesMACIDList);
+}
+
+uint32_t I8124_IsSearchOK(uint8_t cSlot)
+{
+    CARD(cSlot);
+    return c->searched ? E_OK : E_NO_REPLY;
+}
+
+/* Gives the count; fills each array that is not NULL. */
+uint32_t I8124_GetSearchedDevices(uint8_t cSlot, uint16_t *TotalDevices, uint8_t *DesMACID, uint8_t *Type,
+                                  uint16_t *DeviceInputLen, uint16_t *DeviceOutputLen)
+{
+    CARD(cSlot);
+    if (!c->searched)
+        return E_NO_REPLY;
+    *TotalDevices = (uint16_t)c->nfound;
+    for (int i = 0; i < c->nfound; i++) {
+        if (DesMACID) DesMACID[i] = c->found[i].mac;
+        if (Type) Type[i] = c->found[i].type;
+        if (DeviceInputLen) DeviceInputLen[i] = c->found[i].in;
+        if (DeviceOutputLen) DeviceOutputLen[i] = c->found[i].out;
+    }
+    return E_OK;
+}
+
+/* ---- the scan list ---- */
+
+static struct dev *dev_at(struct card *c, uint8_t mac)
+{
+    for (int i = 0; i < c->ndev; i++)
+        if (c->dev[i].mac == mac)
+            return &c->dev[i];
+    return NULL;
+}
+
+static struct conn *conn_at(struct dev *d, uint8_t type)
+{
+    for (int k = 0; d && k < d->nconn; k++)
+        if (d->conn[k].type == type)
+            return &d->conn[k];
+    return NULL;
+}
+
+static uint32_t add_device(struct card *c, uint8_t mac, uint16_t epr)
+{
+    if (mac > MAX_MAC)
+        return E_BAD_ARG;
+    if (dev_at(c, mac))
+        return E_ALREADY;
+    c->dev[c->ndev++] = (struct dev){ .mac = mac, .epr = epr };
+    return E_OK;
+}
+
+static uint32_t add_conn(struct card *c, uint8_t mac, uint8_t type, uint16_t in, uint16_t out, uint16_t epr)
+{
+    struct dev *d = dev_at(c, mac);
+    if (!d)
+        return E_NOT_IN_LIST;
+    if (conn_at(d, type))
+        return E_ALREADY;
+    if (d->nconn == MAX_CONNS)
+        return E_BAD_ARG;
+    d->conn[d->nconn++] = (struct conn){ type, in, out, epr, calloc(out ? out : 1, 1) };
+    return E_OK;
+}
+
+static void remove_device(struct card *c, struct dev *d)
+{
+    for (int k = 0; k < d->nconn; k++)
+        free(d->conn[k].outdata);
+    memmove(d, d + 1, (size_t)(&c->dev[--c->ndev] - d) * sizeof *d);
+}
+
+uint32_t I8124_AddDevice(uint8_t cSlot, uint8_t DesMACID, uint16_t Explicit_EPR)
+{
+    CARD(cSlot);
+    return add_device(c, DesMACID, Explicit_EPR);
+}
+
+uint32_t I8124_RemoveDevice(uint8_t cSlot, uint8_t DesMACID)
+{
+    CARD(cSlot);
+    struct dev *d = dev_at(c, DesMACID);
+    if (!d)
+        return E_NOT_IN_LIST;
+    remove_device(c, d);
+    return E_OK;
+}
+
+uint32_t I8124_AddIOConnection(uint8_t cSlot, uint8_t DesMACID, uint8_t ConType, uint16_t DeviceInputLen,
+                               uint16_t DeviceOutputLen, uint16_t EPR)
+{
+    CARD(cSlot);
+    return add_conn(c, DesMACID, ConType, DeviceInputLen, DeviceOutputLen, EPR);
+}
+
+uint32_t I8124_RemoveIOConnection(uint8_t cSlot, uint8_t DesMACID, uint8_t ConType)
+{
+    CARD(cSlot);
+    struct dev *d = dev_at(c, DesMACID);
+    struct conn *k = conn_at(d, ConType);
+    if (!k)
+        return E_NOT_IN_LIST;
+    free(k->outdata);
+    memmove(k, k + 1, (size_t)(&d->conn[--d->nconn] - k) * sizeof *k);
+    return E_OK;
+}
+
+/* One entry per I/O connection, in scan-list order; the count alone when the arrays are NULL. */
+uint32_t I8124_GetScanList(uint8_t cSlot, uint16_t *TotalDevices, uint8_t *DesMACIDList, uint8_t *ConnectionTypeList,
+                           uint16_t *InputDataLenList, uint16_t *OutputDataLenList, uint16_t *EPR_List)
+{
+    CARD(cSlot);
+    int n = 0;
+    for (int i = 0; i < c->ndev; i++)
+        for (int k = 0; k < c->dev[i].nconn; k++, n++) {
+            struct conn *q = &c->dev[i].conn[k];
+            if (DesMACIDList) DesMACIDList[n] = c->dev[i].mac;
+            if (ConnectionTypeList) ConnectionTypeList[n] = q->type;
+            if (InputDataLenList) InputDataLenList[n] = q->in;
+            if (OutputDataLenList) OutputDataLenList[n] = q->out;
+            if (EPR_List) EPR_List[n] = q->epr;
+        }
+    *TotalDevices = (uint16_t)n;
+    return E_OK;
+}
+
+uint32_t I8124_GetDeviceInfoFromScanList(uint8_t cSlot, uint8_t DesMACID, uint16_t *ListCount,
+                                         uint8_t *ConnectionTypeList, uint16_t *InputDataLenList,
+                                         uint16_t *OutputDataLenList, uint16_t *EPRList)
+{
+    CARD(cSlot);
+    struct dev *d = dev_at(c, DesMACID);
+    if (!d)
+        return E_NOT_IN_LIST;
+    *ListCount = (uint16_t)d->nconn;
+    for (int k = 0; k < d->nconn; k++) {
+        if (ConnectionTypeList) ConnectionTypeList[k] = d->conn[k].type;
+        if (InputDataLenList) InputDataLenList[k] = d->conn[k].in;
+        if (OutputDataLenList) OutputDataLenList[k] = d->conn[k].out;
+        if (EPRList) EPRList[k] = d->conn[k].epr;
+    }
+    return E_OK;
+}
+
+uint32_t I8124_ClearAllConfig(uint8_t cSlot)
+{
+    CARD(cSlot);
+    while (c->ndev)
+        remove_device(c, &c->dev[0]);
+    return E_OK;
+}
+
+/* Replaces the whole scan list with the entries given; refused whole when one is bad or repeated. */
+uint32_t I8124_ImportEEPROM(uint8_t cSlot, uint16_t ListCount, uint8_t *DesMACIDList, uint8_t *ConnectionTypeList,
+                            uint16_t *InputDataLenList, uint16_t *OutputDataLenList, uint16_t *EPR_List)
+{
+    CARD(cSlot);
+    if (ListCount && !(DesMACIDList && ConnectionTypeList && InputDataLenList && OutputDataLenList && EPR_List))
+        return E_BAD_ARG;
+    for (int i = 0; i < ListCount; i++) {
+        if (DesMACIDList[i] > MAX_MAC)
+            return E_BAD_ARG;
+        for (int j = 0; j < i; j++)
+            if (DesMACIDList[j] == DesMACIDList[i] && ConnectionTypeList[j] == ConnectionTypeList[i])
+                return E_ALREADY;
+    }
+    I8124_ClearAllConfig(cSlot);
+    for (int i = 0; i < ListCount; i++) {
+        add_device(c, DesMACIDList[i], 0);
+        uint32_t e = add_conn(c, DesMACIDList[i], ConnectionTypeList[i], InputDataLenList[i],
+                              OutputDataLenList[i], EPR_List[i]);
+        if (e)
+            return e;
+    }
+    return E_OK;
+}
+
+/* ---- running devices ---- */
+
+uint32_t I8124_StartDevice(uint8_t cSlot, uint8_t DesMACID)
+{
+    CARD(cSlot);
+    struct dev *d = dev_at(c, DesMACID);
+    if (!d)
+        return E_NOT_IN_LIST;
+    d->started = 1;
+    return E_OK;
+}
+
+uint32_t I8124_StopDevice(uint8_t cSlot, uint8_t DesMACID)
+{
+    CARD(cSlot);
+    struct dev *d = dev_at(c, DesMACID);
+    if (!d)
+        return E_NOT_IN_LIST;
+    d->started = 0;
+    return E_OK;
+}
+
+uint32_t I8124_StartAllDevice(uint8_t cSlot)
+{
+    CARD(cSlot);
+    for (int i = 0; i < c->ndev; i++)
+        c->dev[i].started = 1;
+    return E_OK;
+}
+
+uint32_t I8124_StopAllDevice(uint8_t cSlot)
+{
+    CARD(cSlot);
+    stop_all(c);
+    return E_OK;
+}
+
+static uint32_t slave_status(struct card *c, uint8_t mac)
+{
+    struct node *n = node_at(mac);
+    struct dev *d = dev_at(c, mac);
+    if (!n)
+        return 0xC2;
+    if (mac == c->mac)
+        return 0xC1;
+    for (int k = 0; d && k < d->nconn; k++)
+        if (d->conn[k].in != n->in || d->conn[k].out != n->out)
+            return 0xC0;
+    return 0x00;
+}
+
+uint32_t I8124_GetSlaveStatus(uint8_t cSlot, uint8_t DesMACID)
+{
+    CARD(cSlot);
+    if (DesMACID > MAX_MAC)
+        return E_BAD_ARG;
+    return slave_status(c, DesMACID);
+}
+
+/* ---- I/O data ---- */
+
+/* A connection's input: its own output bytes echoed, cut or zero-padded, while its device runs online. */
+static void input_of(struct card *c, struct dev *d, struct conn *q, uint8_t *data)
+{
+    memset(data, 0, q->in);
+    if (d->started && slave_status(c, d->mac) == 0x00)
+        memcpy(data, q->outdata, q->in < q->out ? q->in : q->out);
+}
+
+uint32_t I8124_WriteOutputData(uint8_t cSlot, uint8_t DesMACID, uint8_t ConType, uint16_t IOLen, uint8_t *IODATA)
+{
+    CARD(cSlot);
+    struct conn *q = conn_at(dev_at(c, DesMACID), ConType);
+    if (!q)
+        return E_NOT_IN_LIST;
+    if (IOLen != q->out || (IOLen && !IODATA))
+        return E_BAD_ARG;
+    memcpy(q->outdata, IODATA, IOLen);
+    return E_OK;
+}
+
+uint32_t I8124_ReadInputData(uint8_t cSlot, uint8_t DesMACID, uint8_t ConType, uint16_t *IOLen, uint8_t *IODATA)
+{
+    CARD(cSlot);
+    struct dev *d = dev_at(c, DesMACID);
+    struct conn *q = conn_at(d, ConType);
+    if (!q)
+        return E_NOT_IN_LIST;
+    if (!d->started)
+        return E_NOT_RUNNING;
+    if (slave_status(c, DesMACID) != 0x00)
+        return E_OFFLINE;
+    *IOLen = q->in;
+    if (IODATA)
+        input_of(c, d, q, IODATA);
+    return E_OK;
+}
+
+uint32_t I8124_ReadbackOutputData(uint8_t cSlot, uint8_t DesMACID, uint8_t ConType, uint16_t *IOLen, uint8_t *IODATA)
+{
+    CARD(cSlot);
+    struct conn *q = conn_at(dev_at(c, DesMACID), ConType);
+    if (!q)
+        return E_NOT_IN_LIST;
+    *IOLen = q->out;
+    if (IODATA)
+        memcpy(IODATA, q->outdata, q->out);
+    return E_OK;
+}
+
+/* ---- the I/O image: every connection's inputs (or outputs) in scan-list order, back to back ---- */
+
+enum area { READ_INPUT, WRITE_OUTPUT, READ_OUTPUT };
+
+static uint32_t area(uint8_t cSlot, uint16_t Offset, uint16_t DataLen, uint8_t *DataArray, enum area what)
+{
+    CARD(cSlot);
+    uint32_t size = 0, start = Offset, end = (uint32_t)Offset + DataLen;
+    for (int i = 0; i < c->ndev; i++)
+        for (int k = 0; k < c->dev[i].nconn; k++)
+            size += what == READ_INPUT ? c->dev[i].conn[k].in : c->dev[i].conn[k].out;
+    if (end > size || (DataLen && !DataArray))
+        return E_BAD_ARG;
+    uint32_t at = 0;
+    for (int i = 0; i < c->ndev; i++)
+        for (int k = 0; k < c->dev[i].nconn; k++) {
+            struct conn *q = &c->dev[i].conn[k];
+            uint16_t len = what == READ_INPUT ? q->in : q->out;
+            uint8_t in[65536], *bytes = q->outdata;
+            if (what == READ_INPUT)
+                input_of(c, &c->dev[i], q, bytes = in);
+            for (uint32_t b = 0; b < len; b++, at++)
+                if (at >= start && at < end) {
+                    if (what == WRITE_OUTPUT)
+                        bytes[b] = DataArray[at - start];
+                    else
+                        DataArray[at - start] = bytes[b];
+                }
+        }
+    return E_OK;
+}
+
+uint32_t I8124_ReadInputArea(uint8_t cSlot, uint16_t Offset, uint16_t DataLen, uint8_t *DataArray)
+{
+    return area(cSlot, Offset, DataLen, DataArray, READ_INPUT);
+}
+
+uint32_t I8124_WriteOutputArea(uint8_t cSlot, uint16_t Offset, uint16_t DataLen, uint8_t *DataArray)
+{
+    return area(cSlot, Offset, DataLen, DataArray, WRITE_OUTPUT);
+}
+
+uint32_t I8124_ReadbackOutputArea(uint8_t cSlot, uint16_t Offset, uint16_t DataLen, uint8_t *DataArray)
+{
+    return area(cSlot, Offset, DataLen, DataArray, READ_OUTPUT);
 }
