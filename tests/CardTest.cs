@@ -16,7 +16,7 @@ namespace I8124_CSharp_XPe.Tests
 
         // The stand-in's error codes (stubs/i8124/i8124.c).
         protected const uint NoCard = 101, NotActive = 102, BadArgument = 103, NotInList = 104, Already = 105,
-            NotRunning = 107, Offline = 108;
+            NotRunning = 107, Offline = 108, NoAttribute = 109, BadService = 110;
 
         // Connection types: any numbers, the stand-in keeps them as given.
         protected const byte Poll = 1, Strobe = 2;

@@ -46,18 +46,24 @@
 struct node { uint8_t mac, type; uint16_t in, out; };   /* a device on the bus */
 struct conn { uint8_t type; uint16_t in, out, epr; uint8_t *outdata; };
 struct dev { uint8_t mac; uint16_t epr; int started, nconn; struct conn conn[MAX_CONNS]; };
+struct attr { uint16_t cls, inst; uint8_t id; uint16_t len; uint8_t *data; struct attr *next; };
+struct reply { uint32_t status; uint16_t len; uint8_t *data; };  /* status E_NO_REPLY: nothing sent */
 
 struct card {
     uint8_t slot, mac, baud;
     int active, ndev, searched, nfound;
     struct dev dev[MAX_MAC + 1];  /* the scan list, in the order added */
     struct node found[MAX_MAC + 1];  /* the last search's result */
+    struct attr *attrs[MAX_MAC + 1];  /* each bus device's attributes, by MAC ID */
+    struct reply get[MAX_MAC + 1], set[MAX_MAC + 1], msg[MAX_MAC + 1];  /* the last ones sent, by MAC ID */
 };
 
 static struct node nodes[MAX_MAC + 1];
 static int nnodes;
 static struct card cards[MAX_CARDS];
 static int ncards, loaded;
+
+static void store(struct card *c, uint8_t mac, uint16_t cls, uint16_t inst, uint8_t id, uint16_t len, const uint8_t *data);
 
 static void load(void)
 {
@@ -74,6 +80,12 @@ static void load(void)
         if (sscanf(n, "%u:%u:%u:%u", &mac, &type, &in, &out) == 4 && mac <= MAX_MAC)
             nodes[nnodes++] = (struct node){ mac, type, in, out };
     }
+    for (int i = 0; i < ncards; i++)
+        for (int k = 0; k < MAX_MAC + 1; k++) {
+            cards[i].get[k].status = cards[i].set[k].status = cards[i].msg[k].status = E_NO_REPLY;
+            if (k < nnodes)   /* the identity's device type: class 1, instance 1, attribute 2 */
+                store(&cards[i], nodes[k].mac, 1, 1, 2, 2, (uint8_t[]){ nodes[k].type, 0 });
+        }
 }
 
 static struct node *node_at(uint8_t mac)
@@ -556,4 +568,138 @@ uint32_t I8124_WriteOutputArea(uint8_t cSlot, uint16_t Offset, uint16_t DataLen,
 uint32_t I8124_ReadbackOutputArea(uint8_t cSlot, uint16_t Offset, uint16_t DataLen, uint8_t *DataArray)
 {
     return area(cSlot, Offset, DataLen, DataArray, READ_OUTPUT);
+}
+
+/* ---- attributes and explicit messages: the reply is ready at once ---- */
+
+static struct attr *attr_at(struct card *c, uint8_t mac, uint16_t cls, uint16_t inst, uint8_t id)
+{
+    for (struct attr *a = c->attrs[mac]; a; a = a->next)
+        if (a->cls == cls && a->inst == inst && a->id == id)
+            return a;
+    return NULL;
+}
+
+static void store(struct card *c, uint8_t mac, uint16_t cls, uint16_t inst, uint8_t id, uint16_t len, const uint8_t *data)
+{
+    struct attr *a = attr_at(c, mac, cls, inst, id);
+    if (!a) {
+        a = calloc(1, sizeof *a);
+        *a = (struct attr){ cls, inst, id, 0, NULL, c->attrs[mac] };
+        c->attrs[mac] = a;
+    }
+    a->data = realloc(a->data, len ? len : 1);
+    a->len = len;
+    memcpy(a->data, data, len);
+}
+
+static uint32_t reply(struct reply *r, uint32_t status, uint16_t len, const uint8_t *data)
+{
+    r->status = status;
+    r->data = realloc(r->data, len ? len : 1);
+    r->len = len;
+    if (len)
+        memcpy(r->data, data, len);
+    return E_OK;
+}
+
+static uint32_t reply_value(struct reply *r, uint16_t *DataLen, uint8_t *DATA)
+{
+    if (r->status)
+        return r->status;
+    *DataLen = r->len;
+    if (DATA)
+        memcpy(DATA, r->data, r->len);
+    return E_OK;
+}
+
+/* Sends Get_Attribute_Single (0x0E) or Set_Attribute_Single (0x10): in the scan list, answered by the bus. */
+static uint32_t request(struct card *c, struct reply *r, uint8_t mac, uint8_t service, uint16_t cls, uint16_t inst,
+                        uint8_t id, uint16_t len, const uint8_t *data)
+{
+    if (mac > MAX_MAC || (len && !data))
+        return E_BAD_ARG;
+    if (!dev_at(c, mac))
+        return E_NOT_IN_LIST;
+    if (!node_at(mac))
+        return reply(r, E_OFFLINE, 0, NULL);
+    if (service == 0x10) {
+        store(c, mac, cls, inst, id, len, data);
+        return reply(r, E_OK, 0, NULL);
+    }
+    if (service != 0x0E)
+        return reply(r, E_BAD_SERVICE, 0, NULL);
+    struct attr *a = attr_at(c, mac, cls, inst, id);
+    return a ? reply(r, E_OK, a->len, a->data) : reply(r, E_NO_ATTRIBUTE, 0, NULL);
+}
+
+uint32_t I8124_GetAttributeW(uint8_t cSlot, uint8_t DesMACID, uint16_t ClassID, uint16_t InstanceID, uint8_t AttributeID)
+{
+    CARD(cSlot);
+    return request(c, &c->get[DesMACID & MAX_MAC], DesMACID, 0x0E, ClassID, InstanceID, AttributeID, 0, NULL);
+}
+
+uint32_t I8124_GetAttribute(uint8_t cSlot, uint8_t DesMACID, uint8_t ClassID, uint8_t InstanceID, uint8_t AttributeID)
+{
+    return I8124_GetAttributeW(cSlot, DesMACID, ClassID, InstanceID, AttributeID);
+}
+
+uint32_t I8124_IsGetAttributeOK(uint8_t cSlot, uint8_t DesMACID)
+{
+    CARD(cSlot);
+    return DesMACID > MAX_MAC ? E_BAD_ARG : c->get[DesMACID].status;
+}
+
+uint32_t I8124_GetAttributeValue(uint8_t cSlot, uint8_t DesMACID, uint16_t *DataLen, uint8_t *DATA)
+{
+    CARD(cSlot);
+    return DesMACID > MAX_MAC ? E_BAD_ARG : reply_value(&c->get[DesMACID], DataLen, DATA);
+}
+
+uint32_t I8124_SetAttributeW(uint8_t cSlot, uint8_t DesMACID, uint16_t ClassID, uint16_t InstanceID, uint8_t AttributeID,
+                             uint16_t DataLen, uint8_t *DATA)
+{
+    CARD(cSlot);
+    return request(c, &c->set[DesMACID & MAX_MAC], DesMACID, 0x10, ClassID, InstanceID, AttributeID, DataLen, DATA);
+}
+
+uint32_t I8124_SetAttribute(uint8_t cSlot, uint8_t DesMACID, uint8_t ClassID, uint8_t InstanceID, uint8_t AttributeID,
+                            uint16_t DataLen, uint8_t *DATA)
+{
+    return I8124_SetAttributeW(cSlot, DesMACID, ClassID, InstanceID, AttributeID, DataLen, DATA);
+}
+
+uint32_t I8124_IsSetAttributeOK(uint8_t cSlot, uint8_t DesMACID)
+{
+    CARD(cSlot);
+    return DesMACID > MAX_MAC ? E_BAD_ARG : c->set[DesMACID].status;
+}
+
+/* DATA: the attribute ID, then (for 0x10) the value. */
+uint32_t I8124_SendExplicitMSG_W(uint8_t cSlot, uint8_t DesMACID, uint8_t ServiceID, uint16_t ClassID,
+                                 uint16_t InstanceID, uint16_t DataLen, uint8_t *DATA)
+{
+    CARD(cSlot);
+    if (!DataLen || !DATA)
+        return E_BAD_ARG;
+    return request(c, &c->msg[DesMACID & MAX_MAC], DesMACID, ServiceID, ClassID, InstanceID, DATA[0],
+                   (uint16_t)(DataLen - 1), DATA + 1);
+}
+
+uint32_t I8124_SendExplicitMSG(uint8_t cSlot, uint8_t DesMACID, uint8_t ServiceID, uint8_t ClassID, uint8_t InstanceID,
+                               uint16_t DataLen, uint8_t *DATA)
+{
+    return I8124_SendExplicitMSG_W(cSlot, DesMACID, ServiceID, ClassID, InstanceID, DataLen, DATA);
+}
+
+uint32_t I8124_IsExplicitMSGRespOK(uint8_t cSlot, uint8_t DesMACID)
+{
+    CARD(cSlot);
+    return DesMACID > MAX_MAC ? E_BAD_ARG : c->msg[DesMACID].status;
+}
+
+uint32_t I8124_GetExplicitMSGRespValue(uint8_t cSlot, uint8_t DesMACID, uint16_t *DataLen, uint8_t *DATA)
+{
+    CARD(cSlot);
+    return DesMACID > MAX_MAC ? E_BAD_ARG : reply_value(&c->msg[DesMACID], DataLen, DATA);
 }
