@@ -584,13 +584,14 @@ static void store(struct card *c, uint8_t mac, uint16_t cls, uint16_t inst, uint
 {
     struct attr *a = attr_at(c, mac, cls, inst, id);
     if (!a) {
-        a = calloc(1, sizeof *a);
+        a = malloc(sizeof *a);
         *a = (struct attr){ cls, inst, id, 0, NULL, c->attrs[mac] };
         c->attrs[mac] = a;
     }
     a->data = realloc(a->data, len ? len : 1);
     a->len = len;
-    memcpy(a->data, data, len);
+    if (len)
+        memcpy(a->data, data, len);
 }
 
 static uint32_t reply(struct reply *r, uint32_t status, uint16_t len, const uint8_t *data)
