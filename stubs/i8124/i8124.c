@@ -111,10 +111,11 @@ static uint32_t card_at(uint8_t slot, struct card **c)
 
 #define CARD(slot) struct card *c; { uint32_t e = card_at(slot, &c); if (e) return e; }
 
-static void stop_all(struct card *c)
+/* Starts (on) or stops every device in the scan list. */
+static void run_all(struct card *c, int on)
 {
     for (int i = 0; i < c->ndev; i++)
-        c->dev[i].started = 0;
+        c->dev[i].started = on;
 }
 
 uint32_t I8124_TotalI8124Module(uint8_t *TotalModules, uint8_t *SlotNoList)
@@ -140,7 +141,7 @@ uint32_t I8124_ActiveModule(uint8_t cSlot)
 uint32_t I8124_CloseModule(uint8_t cSlot)
 {
     CARD(cSlot);
-    stop_all(c);
+    run_all(c, 0);
     c->active = 0;
     return E_OK;
 }
@@ -159,7 +160,7 @@ uint32_t I8124_GetFirmwareVersion(uint8_t cSlot)
 uint32_t I8124_ResetFirmware(uint8_t cSlot)
 {
     CARD(cSlot);
-    stop_all(c);
+    run_all(c, 0);
     for (int i = 0; i < c->ndev; i++)
         for (int k = 0; k < c->dev[i].nconn; k++)
             memset(c->dev[i].conn[k].outdata, 0, c->dev[i].conn[k].out);
@@ -415,38 +416,37 @@ uint32_t I8124_ImportEEPROM(uint8_t cSlot, uint16_t ListCount, uint8_t *DesMACID
 
 /* ---- running devices ---- */
 
-uint32_t I8124_StartDevice(uint8_t cSlot, uint8_t DesMACID)
+static uint32_t run_one(uint8_t cSlot, uint8_t mac, int on)
 {
     CARD(cSlot);
-    struct dev *d = dev_at(c, DesMACID);
+    struct dev *d = dev_at(c, mac);
     if (!d)
         return E_NOT_IN_LIST;
-    d->started = 1;
+    d->started = on;
     return E_OK;
+}
+
+uint32_t I8124_StartDevice(uint8_t cSlot, uint8_t DesMACID)
+{
+    return run_one(cSlot, DesMACID, 1);
 }
 
 uint32_t I8124_StopDevice(uint8_t cSlot, uint8_t DesMACID)
 {
-    CARD(cSlot);
-    struct dev *d = dev_at(c, DesMACID);
-    if (!d)
-        return E_NOT_IN_LIST;
-    d->started = 0;
-    return E_OK;
+    return run_one(cSlot, DesMACID, 0);
 }
 
 uint32_t I8124_StartAllDevice(uint8_t cSlot)
 {
     CARD(cSlot);
-    for (int i = 0; i < c->ndev; i++)
-        c->dev[i].started = 1;
+    run_all(c, 1);
     return E_OK;
 }
 
 uint32_t I8124_StopAllDevice(uint8_t cSlot)
 {
     CARD(cSlot);
-    stop_all(c);
+    run_all(c, 0);
     return E_OK;
 }
 
