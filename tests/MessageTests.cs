@@ -1,3 +1,6 @@
+using System.Linq;
+using System.Reflection;
+using System.Runtime.InteropServices;
 using I8124_CSharp_XPe;
 using Xunit;
 
@@ -44,6 +47,14 @@ namespace I8124_CSharp_XPe.Tests
             Assert.Equal(0u, CI8124SDK.I8124_IsSetAttributeOK(Slot, 5));
             Assert.Equal(0u, CI8124SDK.I8124_GetAttributeW(Slot, 5, 0x64, 2, 1));
             Assert.Equal(new byte[] { 0x42 }, AttributeValue(5));
+        }
+
+        [Fact]
+        public void EveryCallBindsToTheDesktopDriver()
+        {
+            var libraries = typeof(CI8124SDK).GetMethods()
+                .Select(m => m.GetCustomAttribute<DllImportAttribute>()?.Value).Where(v => v != null);
+            Assert.All(libraries, library => Assert.Equal("I8124_VCPP_XPe.dll", library));
         }
 
         [Fact]

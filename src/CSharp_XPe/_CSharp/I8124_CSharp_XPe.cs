@@ -385,7 +385,7 @@ namespace I8124_CSharp_XPe
         /// Attribute ID.
         /// </param>
         /// <returns></returns>
-        [System.Runtime.InteropServices.DllImport("I8124_eVC.dll")]
+        [System.Runtime.InteropServices.DllImport("I8124_VCPP_XPe.dll")]
         public static extern uint I8124_GetAttributeW(Byte cSlot, Byte DesMACID, ushort ClassID, ushort InstanceID, Byte AttributeID);
        
         
@@ -479,7 +479,7 @@ namespace I8124_CSharp_XPe
         /// Pointer to hold the new attribute value.
         /// </param>
         /// <returns></returns>
-        [System.Runtime.InteropServices.DllImport("I8124_eVC.dll")]
+        [System.Runtime.InteropServices.DllImport("I8124_VCPP_XPe.dll")]
         public static extern uint I8124_SetAttributeW(Byte cSlot, Byte DesMACID, ushort ClassID, ushort InstanceID, Byte AttributeID, ushort DataLen,
             [System.Runtime.InteropServices.In, System.Runtime.InteropServices.Out] Byte[] DATA);
 
@@ -821,7 +821,7 @@ namespace I8124_CSharp_XPe
         /// Data to be sent in the explicit request message.
         /// </param>
         /// <returns></returns>
-        [System.Runtime.InteropServices.DllImport("I8124_eVC.dll")]
+        [System.Runtime.InteropServices.DllImport("I8124_VCPP_XPe.dll")]
         public static extern uint I8124_SendExplicitMSG_W(Byte cSlot, Byte DesMACID, Byte ServiceID, ushort ClassID, ushort InstanceID, ushort DataLen,
             [System.Runtime.InteropServices.In, System.Runtime.InteropServices.Out] Byte[] DATA);
 
