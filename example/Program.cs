@@ -31,7 +31,8 @@ static class Program
                           $"status 0x{CI8124SDK.I8124_GetMasterStatus(slot):X2}");
 
         ushort count = 0;
-        Ok("Search the bus", CI8124SDK.I8124_SearchAllDevices(slot));
+        uint searched = CI8124SDK.I8124_SearchAllDevices(slot);
+        Ok("Search the bus", searched == 0 ? WaitFor(() => CI8124SDK.I8124_IsSearchOK(slot)) : searched);
         CI8124SDK.I8124_GetSearchedDevices(slot, ref count, null, null, null, null);
         byte[] macs = new byte[count], types = new byte[count];
         ushort[] inputs = new ushort[count], outputs = new ushort[count];
@@ -69,7 +70,7 @@ static class Program
             var value = new byte[2];
             uint code = CI8124SDK.I8124_GetAttribute(slot, mac, 1, 1, 2);   // identity: device type
             if (code == 0)
-                code = CI8124SDK.I8124_IsGetAttributeOK(slot, mac);
+                code = WaitFor(() => CI8124SDK.I8124_IsGetAttributeOK(slot, mac));
             if (code == 0)
                 code = CI8124SDK.I8124_GetAttributeValue(slot, mac, ref length, value);
             if (Ok($"  Read the device type of MAC ID {mac}", code))
@@ -85,6 +86,18 @@ static class Program
     {
         Console.WriteLine(code == 0 ? $"{step}: ok" : $"{step}: error {code}");
         return code == 0;
+    }
+
+    // A search or a request is answered over the bus, after a while: ask again for up to five seconds.
+    static uint WaitFor(Func<uint> isOk)
+    {
+        uint code = isOk();
+        for (int tries = 0; code != 0 && tries < 500; tries++)
+        {
+            System.Threading.Thread.Sleep(10);
+            code = isOk();
+        }
+        return code;
     }
 
     static string Version(uint word) => $"{word >> 12 & 15}.{word >> 8 & 15}.{word >> 4 & 15}.{word & 15}";
