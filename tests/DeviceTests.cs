@@ -3,7 +3,7 @@ using Xunit;
 
 namespace I8124_CSharp_XPe.Tests
 {
-    /// <summary>Jobs 4 to 6: searching the bus, the scan list, running devices.</summary>
+    /// <summary>Searching the bus, the scan list, running devices.</summary>
     public class DeviceTests : CardTest
     {
         [Fact]

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace I8124_CSharp_XPe.Tests
 {
-    /// <summary>Jobs 7 and 8: I/O data by connection and through the card's I/O image.</summary>
+    /// <summary>I/O data by connection and through the card's I/O image.</summary>
     public class IoDataTests : CardTest
     {
         [Fact]

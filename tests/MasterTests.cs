@@ -3,7 +3,7 @@ using Xunit;
 
 namespace I8124_CSharp_XPe.Tests
 {
-    /// <summary>Jobs 1 to 3: the cards, the versions, the master's set-up.</summary>
+    /// <summary>The cards, the versions, the master's set-up.</summary>
     public class MasterTests : CardTest
     {
         [Fact]

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace I8124_CSharp_XPe.Tests
 {
-    /// <summary>Jobs 9 and 10: attributes and explicit messages, with 8-bit and 16-bit IDs.</summary>
+    /// <summary>Attributes and explicit messages, with 8-bit and 16-bit IDs.</summary>
     public class MessageTests : CardTest
     {
         private const byte GetAttributeSingle = 0x0E, SetAttributeSingle = 0x10;
